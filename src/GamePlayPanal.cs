@@ -115,14 +115,14 @@ public class GamePlayPanal : MonoBehaviour {
 		// 15.
 		speed=Mathf.Round( bus.rigidbody.velocity.magnitude * 2 );
 		SpeedLable.text=" "+speed;
-		// The clock stops while BusHitted is true.
-		if(BusStop.BusHitted==false)
+		// The clock stops while BusHitted is true or the game is frozen (timeScale 0).
+		if(BusStop.BusHitted==false && Time.timeScale!=0)
 		{
 			Ttime-=Time.deltaTime;
 			barTime+=Time.deltaTime;
 			TimeLable.text=""+Mathf.Round(Ttime);
 			// Time out freezes the game with timeScale 0, shows the lose panel and hides pause, so
-			// play cannot resume from here.
+			// play cannot resume from here and the block runs once.
 			if(barTime>=Mtime)
 			{
 				GamePanal.SetActive(false);

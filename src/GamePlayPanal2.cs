@@ -39,10 +39,12 @@ public class GamePlayPanal2 : MonoBehaviour {
 	{
 		adManager = GameObject.FindGameObjectWithTag ("AdManager");
 		adManager.SendMessage("HideAdmobBanner",SendMessageOptions.DontRequireReceiver);
-		// Auto shows the main dashboard at once; Manual only picks which camera button is visible.
+		// Auto shows the main dashboard at once; Manual starts in the outer view with no overlay.
+		// Either clears the other overlay's flag, which a past session may have left set.
 		if(PlayerPrefs.GetInt("Auto")==1)
 		{
 			PlayerPrefs.SetInt("DashBoard",1);
+			PlayerPrefs.SetInt("DashBoard1",0);
 			dashBoardTexture.SetActive(true);
 			frontCameraButton.SetActive(false);
 			backCameraButton.SetActive(true);
@@ -50,6 +52,8 @@ public class GamePlayPanal2 : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("Manual")==1)
 		{
+			PlayerPrefs.SetInt("DashBoard",0);
+			PlayerPrefs.SetInt("DashBoard1",0);
 			frontCameraButton.SetActive(true);
 			backCameraButton.SetActive(false);
 		}
@@ -105,14 +109,14 @@ public class GamePlayPanal2 : MonoBehaviour {
 		// The displayed speed is the rigidbody speed rounded, without doubling; 7.3 displays as 7.
 		speed=Mathf.Round( bus.rigidbody.velocity.magnitude );
 		SpeedLable.text=""+speed;
-		// The clock stops while BusStop2 reports a hit.
-		if(BusStop2.BusHitted==false)
+		// The clock stops while BusStop2 reports a hit or the game is frozen (timeScale 0).
+		if(BusStop2.BusHitted==false && Time.timeScale!=0)
 		{
 			Ttime-=Time.deltaTime;
 			barTime+=Time.deltaTime;
 			TimeLable.text=""+Mathf.Round(Ttime);
 			// Time out freezes the game, shows the lose panel, hides pause and asks the ad manager
-			// for an interstitial.
+			// for an interstitial, once, since the frozen game stops the clock.
 			if(barTime>=Mtime)
 			{
 				GamePanal.SetActive(false);
@@ -195,8 +199,7 @@ public class GamePlayPanal2 : MonoBehaviour {
 	}
 	
 	public  virtual void MyClickEvent( GameObject btn  ){
-		// Pausing sets timeScale to 0; Update then stops advancing the clock, since deltaTime is
-		// 0.
+		// Pausing sets timeScale to 0, which stops Update's clock while it lasts.
 		if(btn.name==PauseBtn.name){
 			mapCamera.SetActive(false);
 			GamePanal.SetActive(false);

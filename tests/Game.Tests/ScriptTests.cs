@@ -54,16 +54,16 @@ public class ScriptTests
 		return Vector3.Dot(scene.bus.rigidbody.velocity, scene.bus.transform.forward);
 	}
 
-	// On GamePlayPanal Manual's settings win when both are 1; GamePlayPanal2 leaves DashBoard1 alone
-	// and its Manual sets no flag.
+	// Flags left set by an earlier session are cleared; Manual's settings win when both are 1.
 	[Theory]
 	[InlineData(1, 1, 0, 1, 0, false)]
 	[InlineData(1, 0, 1, 0, 0, true)]
 	[InlineData(1, 1, 1, 0, 0, true)]
-	[InlineData(2, 1, 0, 1, 1, false)]
-	[InlineData(2, 0, 1, 0, 1, true)]
+	[InlineData(2, 1, 0, 1, 0, false)]
+	[InlineData(2, 0, 1, 0, 0, true)]
 	public void StartUpPicksDashboardAndCameraButtonByGear(int hud, int auto, int manual, int dashBoard, int dashBoard1, bool front)
 	{
+		PlayerPrefs.SetInt("DashBoard", 1);
 		PlayerPrefs.SetInt("DashBoard1", 1);
 		PlayerPrefs.SetInt("Auto", auto);
 		PlayerPrefs.SetInt("Manual", manual);
@@ -148,6 +148,10 @@ public class ScriptTests
 		Assert.True(Active(scene, "LosePanal"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, PlayerPrefs.GetInt("LosePanalOccur"));
+		// The frozen game runs the time-out once, not every frame.
+		PlayerPrefs.SetInt("LosePanalOccur", 0);
+		scene.Run(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("LosePanalOccur"));
 	}
 
 	// The racing pad speeds the bus up frame by frame while held, forwards in Drive, backwards in
