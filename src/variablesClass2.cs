@@ -27,10 +27,6 @@ public class variablesClass2 : MonoBehaviour
 	public GameObject s15Arraow;
 	public GameObject s16Arraow;
 
-	public variablesClass2() 
-	{
-	}
-
 	/// <summary>
 	/// On resume (PlayerPrefs key "changeposition2" equal to 1), the bus is placed at the stop
 	/// before BusStop.num. For example, num 12 puts it at stop11Position. A missing key reads as 0
@@ -71,12 +67,11 @@ public class variablesClass2 : MonoBehaviour
 					s15Arraow.SetActive(false);
 					s16Arraow.SetActive(false);
 					Bus.transform.position = stop9Position.transform.position;
-					int _90 = 90;
 					// Only the yaw is replaced; the current x and z Euler angles are kept.
 					Quaternion rot90 = Bus.transform.rotation;
-					Vector3 fuck1 = rot90.eulerAngles;
-					fuck1.y = _90;
-					rot90.eulerAngles = fuck1;
+					Vector3 angles = rot90.eulerAngles;
+					angles.y = 90;
+					rot90.eulerAngles = angles;
 					Bus.transform.rotation = rot90;
 					stop9Position.SetActive(false);
 				}
@@ -92,11 +87,10 @@ public class variablesClass2 : MonoBehaviour
 					s15Arraow.SetActive(false);
 					s16Arraow.SetActive(false);
 					Bus.transform.position = stop10Position.transform.position;
-					int _270 = 270;
 					Quaternion rot270 = Bus.transform.rotation;
-					Vector3 fuck2 = rot270.eulerAngles;
-					fuck2.y = _270;
-					rot270.eulerAngles = fuck2;
+					Vector3 angles = rot270.eulerAngles;
+					angles.y = 270;
+					rot270.eulerAngles = angles;
 					Bus.transform.rotation = rot270;
 					stop10Position.SetActive(false);
 				}
@@ -112,11 +106,10 @@ public class variablesClass2 : MonoBehaviour
 					s15Arraow.SetActive(false);
 					s16Arraow.SetActive(false);
 					Bus.transform.position = stop11Position.transform.position;
-					int _180 = 180;
 					Quaternion rot180 = Bus.transform.rotation;
-					Vector3 fuck3 = rot180.eulerAngles;
-					fuck3.y = _180;
-					rot180.eulerAngles = fuck3;
+					Vector3 angles = rot180.eulerAngles;
+					angles.y = 180;
+					rot180.eulerAngles = angles;
 					Bus.transform.rotation = rot180;
 					stop11Position.SetActive(false);
 				}
@@ -132,11 +125,10 @@ public class variablesClass2 : MonoBehaviour
 					s15Arraow.SetActive(false);
 					s16Arraow.SetActive(false);
 					Bus.transform.position = stop12Position.transform.position;
-					int _0 = 0;
 					Quaternion rot0 = Bus.transform.rotation;
-					Vector3 fuck4 = rot0.eulerAngles;
-					fuck4.y = _0;
-					rot0.eulerAngles = fuck4;
+					Vector3 angles = rot0.eulerAngles;
+					angles.y = 0;
+					rot0.eulerAngles = angles;
 					Bus.transform.rotation = rot0;
 					stop12Position.SetActive(false);
 				}
@@ -152,11 +144,10 @@ public class variablesClass2 : MonoBehaviour
 					s15Arraow.SetActive(false);
 					s16Arraow.SetActive(false);
 					Bus.transform.position = stop13Position.transform.position;
-					int _180 = 180;
 					Quaternion rot180 = Bus.transform.rotation;
-					Vector3 fuck3 = rot180.eulerAngles;
-					fuck3.y = _180;
-					rot180.eulerAngles = fuck3;
+					Vector3 angles = rot180.eulerAngles;
+					angles.y = 180;
+					rot180.eulerAngles = angles;
 					Bus.transform.rotation = rot180;
 					stop13Position.SetActive(false);
 				}
@@ -173,11 +164,10 @@ public class variablesClass2 : MonoBehaviour
 					s16Arraow.SetActive(false);
 					Bus.transform.position = stop14Position.transform.position;
 					// A yaw of -90 gives the same heading as 270.
-					int _n90 = -90;
 					Quaternion rotn90 = Bus.transform.rotation;
-					Vector3 fuck5 = rotn90.eulerAngles;
-					fuck5.y = _n90;
-					rotn90.eulerAngles = fuck5;
+					Vector3 angles = rotn90.eulerAngles;
+					angles.y = -90;
+					rotn90.eulerAngles = angles;
 					Bus.transform.rotation = rotn90;
 					stop14Position.SetActive(false);
 				}
@@ -193,11 +183,10 @@ public class variablesClass2 : MonoBehaviour
 					s15Arraow.SetActive(false);
 					s16Arraow.SetActive(true);
 					Bus.transform.position = stop15Position.transform.position;
-					int _n90 = -90;
 					Quaternion rotn90 = Bus.transform.rotation;
-					Vector3 fuck5 = rotn90.eulerAngles;
-					fuck5.y = _n90;
-					rotn90.eulerAngles = fuck5;
+					Vector3 angles = rotn90.eulerAngles;
+					angles.y = -90;
+					rotn90.eulerAngles = angles;
 					Bus.transform.rotation = rotn90;
 					stop15Position.SetActive(false);
 				}
@@ -228,17 +217,12 @@ public class variablesClass2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool yes = true;
 		// The flag is cleared before saving, so one request causes exactly one save.
-		if (nextpositionsave == yes)
+		if (nextpositionsave)
 		{
 			nextpositionsave = false;
 			nextpositions();
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 
 }
