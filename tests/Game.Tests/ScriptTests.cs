@@ -380,7 +380,7 @@ public class ScriptTests
 	{
 		List<GameObject> calls = new List<GameObject>();
 		GameObject pad = new GameObject("pad");
-		UIEventListener.Get(pad).onPress = CompilerGenerated.ao.Adapt(calls.Add);
+		UIEventListener.Get(pad).onPress = CompilerGenerated.BoolDelegateAdapter.Adapt(calls.Add);
 		pad.SendMessage("OnPress", true);
 		pad.SendMessage("OnPress", false);
 		Assert.Equal(new[] { pad, pad }, calls);

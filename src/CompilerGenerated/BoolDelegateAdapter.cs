@@ -4,11 +4,11 @@ namespace CompilerGenerated
     using UnityEngine;
 
     [Serializable]
-    internal sealed class ao
+    internal sealed class BoolDelegateAdapter
     {
-        protected CompilerGenerated.an callback;
+        protected GameObjectCallback callback;
 
-        public ao(CompilerGenerated.an from)
+        public BoolDelegateAdapter(GameObjectCallback from)
         {
             this.callback = from;
         }
@@ -22,9 +22,9 @@ namespace CompilerGenerated
             this.callback.Invoke(obj);
         }
 
-        public static global::UIEventListener.BoolDelegate Adapt(CompilerGenerated.an from)
+        public static global::UIEventListener.BoolDelegate Adapt(GameObjectCallback from)
         {
-            return new global::UIEventListener.BoolDelegate(new CompilerGenerated.ao(from).Invoke);
+            return new global::UIEventListener.BoolDelegate(new BoolDelegateAdapter(from).Invoke);
         }
     }
 }
