@@ -27,7 +27,7 @@ public class GamePlayPanal : MonoBehaviour {
 	/// Seconds allowed per mission; the lose panel appears once barTime reaches this.
 	/// </summary>
 	public static float Mtime=150;
-	public static float Ttime=150;
+	public static float Ttime=Mtime;
 	public GameObject TimeBar;
 	public GameObject GamePanal;
 	public static float speed;

@@ -26,7 +26,7 @@ public class GamePlayPanal2 : MonoBehaviour {
 	/// </summary>
 	public static float barTime;
 	public static float Mtime=120;
-	public static float Ttime=120;
+	public static float Ttime=Mtime;
 	public GameObject TimeBar;
 	public GameObject GamePanal;
 	public static float speed;
